@@ -31,7 +31,7 @@ public class cameraBorderFollow2D : MonoBehaviour {
 
         // Scrolling only starts when the player is facing the side that was crossed, so backing
         // over a border does not trigger it.
-        if (cameraTarget.transform.position.x > this.GetComponent<Camera>().transform.position.x + borderX && playerControl.moveDirection==Direction.Right)
+        if (cameraTarget.transform.position.x > this.GetComponent<Camera>().transform.position.x + borderX && playerControl.moveDirection==(int)Direction.Right)
         {
             moveScreenRight = true;
         }
@@ -49,12 +49,12 @@ public class cameraBorderFollow2D : MonoBehaviour {
         }
 
         //判断target是不是退出了右边界的部分,停止移动
-        if (cameraTarget.transform.position.x < this.GetComponent<Camera>().transform.position.x - borderX && playerControl.moveDirection==Direction.Right)
+        if (cameraTarget.transform.position.x < this.GetComponent<Camera>().transform.position.x - borderX && playerControl.moveDirection==(int)Direction.Right)
         {
             moveScreenRight = false;
         }
 
-        if (cameraTarget.transform.position.x < this.GetComponent<Camera>().transform.position.x - borderX && playerControl.moveDirection==Direction.Left)
+        if (cameraTarget.transform.position.x < this.GetComponent<Camera>().transform.position.x - borderX && playerControl.moveDirection==(int)Direction.Left)
         {
             moveScreenLeft = true;
         }
@@ -66,7 +66,7 @@ public class cameraBorderFollow2D : MonoBehaviour {
             temp.x = s;
             this.GetComponent<Camera>().transform.position = temp;
         }
-        if (cameraTarget.transform.position.x > this.GetComponent<Camera>().transform.position.x + borderX && playerControl.moveDirection == Direction.Left)
+        if (cameraTarget.transform.position.x > this.GetComponent<Camera>().transform.position.x + borderX && playerControl.moveDirection == (int)Direction.Left)
         {
             moveScreenLeft = false;
         }
