@@ -107,15 +107,16 @@ namespace UnityEngine
 			foreach (var c in components)
 			{
 				if (c is Transform || c.destroyed) continue;
+				// The copy gets the component's field values; its own coroutines and Start are new.
 				var n = (Component)Activator.CreateInstance(c.GetType());
-				for (var t = c.GetType(); t != typeof(Component) && t != null; t = t.BaseType)
-					foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					{
-						object v = f.GetValue(c);
-						if (v is ICloneable && !(v is string)) v = ((ICloneable)v).Clone();
-						f.SetValue(n, v);
-					}
-				if (n is MonoBehaviour mb) mb.routines.Clear();
+				for (var t = c.GetType(); t != typeof(Component); t = t.BaseType)
+					if (t != typeof(MonoBehaviour))
+						foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+						{
+							object v = f.GetValue(c);
+							if (v is ICloneable && !(v is string)) v = ((ICloneable)v).Clone();
+							f.SetValue(n, v);
+						}
 				copy.Attach(n);
 			}
 			Engine.AwakeObject(copy);

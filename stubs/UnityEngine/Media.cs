@@ -46,8 +46,9 @@ namespace UnityEngine
 		public byte[] data;
 	}
 
-	public class Material : Object
+	public class Material : Object, System.ICloneable
 	{
+		object System.ICloneable.Clone() { return MemberwiseClone(); }
 		public Color color = new Color(1, 1, 1, 1);
 		public Texture mainTexture;
 		public Vector2 mainTextureScale = new Vector2(1, 1);
