@@ -96,7 +96,7 @@ text="I can move, I'll have to save the king!";
 }
 // From this index on, the text stays fixed and obj moves toward target. Each frame it covers
 // deltaTime*5 of the remaining gap, which is about 8% at 60 fps.
-if(i>=8){
+if(i>=9){
 text="Let me jump!!!! Ah ah ah...";
 obj.transform.position =Vector3.Lerp(obj.transform.position,target.position,Time.deltaTime*5);	
 }
@@ -144,7 +144,7 @@ text="（是啊，虽然不太明白，不过我就看看接下来到底怎么�
 if(i==13){
 text="好吧，我明白了，你先调整一下自己吧，我先救国王去了！";
 }
-// The Chinese script has more lines, so the move starts at 14 here instead of 8.
+// The Chinese script has more lines, so the move starts at 14 here instead of 9.
 if(i>=14){
 text="看我跳跃！！！！啊啊啊啊啊";
 obj.transform.position =Vector3.Lerp(obj.transform.position,target.position,Time.deltaTime*5);	

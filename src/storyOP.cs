@@ -86,9 +86,7 @@ public class storyOP : MonoBehaviour {
 					if (i == 1)text="I've turned all those heroes into cubes!";
 					if (i == 2)text="They can't attack us";
 					if (i == 3)text="In this case they lost their fighting power, hahaha";
-					// This also covers i == 3, so line 3 is replaced in the same frame and is
-					// never seen.
-					if (i >= 3)
+					if (i >= 4)
 					{
 						text="oh yeah!!!!";
 						//移动位置
@@ -102,7 +100,7 @@ public class storyOP : MonoBehaviour {
 					if (i == 1)text="我把囧之国的那些英雄们全部变成方块啦！";
 					if (i == 2)text="别说用武器了，他们现在就算想从在我们头上踩死我们都不可能！";
 					if (i == 3)text="这下他们彻底丧失战斗力了，哈哈哈哈哈";
-					if (i >= 3)
+					if (i >= 4)
 					{
 						text="干杯！！！！";
 						//移动位置

@@ -77,11 +77,11 @@ public class storySelectStage : MonoBehaviour
 			if(i==11)text="啊.....自說自話了很久";
 			if(i==12)text="你能來到這裡，當然會讓你留下一些紀念的";
 			if(i==13)text="如果喜歡這個王國，記得給我們好評哦";
-			if(i==13)text="接下來就留下你的紀念吧";
+			if(i==14)text="接下來就留下你的紀念吧";
 			
-			// From line 14 on, the last line stays up and the speaker eases toward target at a
+			// From line 15 on, the last line stays up and the speaker eases toward target at a
 			// rate of 5 per second of frame time.
-			if(i>=14)
+			if(i>=15)
 			{
 				text="我們下次見！";
 				obj.transform.position = Vector3.Lerp(obj.transform.position,target.position,Time.deltaTime*5);
@@ -105,14 +105,14 @@ public class storySelectStage : MonoBehaviour
 			if(i==11)text="啊.....自说自话了很久";
 			if(i==12)text="你能来到这里，当然会让你留下一些纪念的";
 			if(i==13)text="如果喜欢这个王国，记得给我们好评哦";
-			if(i==13)text="接下来就留下你的纪念吧";
+			if(i==14)text="接下来就留下你的纪念吧";
 			
-			if(i>=14)
+			if(i>=15)
 			{
 				text="我们下次见！";
 				obj.transform.position = Vector3.Lerp(obj.transform.position,target.position,Time.deltaTime*5);
 			}
-			
+			}
 			// The speaker has reached the target once it is within 0.5 units to the left of it.
 			// That ends the talk and begins the fade.
 			if(obj.transform.position.x - target.position.x <= -0.5f)
@@ -123,7 +123,6 @@ public class storySelectStage : MonoBehaviour
 				StartCoroutine("gameStart");
 				Destroy(target);
 			}
-		}
 
 		}
 	}
