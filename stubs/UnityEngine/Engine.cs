@@ -269,9 +269,11 @@ namespace UnityEngine
 			return values;
 		}
 
+		// The file is written again only when a value changes.
 		static void Set(string key, object value)
 		{
-			Values()[key] = value;
+			if (Values().TryGetValue(key, out var old) && old.Equals(value)) return;
+			values[key] = value;
 			File.WriteAllLines(path, values.Select(kv => Uri.EscapeDataString(kv.Key) + "\t" +
 				(kv.Value is int ? "i" : kv.Value is float ? "f" : "s") + "\t" +
 				Uri.EscapeDataString(Convert.ToString(kv.Value, System.Globalization.CultureInfo.InvariantCulture))));
