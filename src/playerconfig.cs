@@ -367,7 +367,7 @@ public class playerconfig : MonoBehaviour
 	public void gameover()
 	{
 		// This prevents stacking a second game-over screen if one already exists.
-		if(GameObject.Find("gameover(clone)") == null)
+		if(GameObject.Find("gameover(Clone)") == null)
 		Instantiate(gameoverUI, transform.position, transform.rotation);
 		Camera.main.SendMessage("fadeIn");
 		StartCoroutine(createnew());
