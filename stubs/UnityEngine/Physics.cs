@@ -14,7 +14,9 @@ namespace UnityEngine
 		public bool enabled = true;
 		internal virtual Vector3 Center { get { return transform.position; } }
 		internal virtual Vector3 Size { get { var s = transform.localScale; return new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)); } }
-		internal bool Overlaps(Collider o) { return Overlaps(Center, Size, o, 0); }
+		// For triggers: boxes within the contact offset (0.01, the physics default) touch, so a
+		// trigger on a platform fires for the player standing on it.
+		internal bool Overlaps(Collider o) { return Overlaps(Center, Size, o, -0.01f); }
 		// Overlap in x and y, the plane the game is played on; skin keeps touching boxes apart.
 		internal static bool Overlaps(Vector3 c, Vector3 s, Collider o, float skin)
 		{
