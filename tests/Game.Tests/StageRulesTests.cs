@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-public class StageRulesTests : StageTest
+public class StageRulesTests : ZoneTest
 {
 	GameObject player;
 

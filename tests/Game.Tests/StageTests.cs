@@ -11,7 +11,7 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 // Helpers of the stage tests: the player and trigger zones as the stage scenes hold them.
-public abstract class StageTest : GameTest
+public abstract class ZoneTest : GameTest
 {
 	// Named "player", tagged Player, with its controller box.
 	protected static GameObject Player(float x, float y) { return Make("player", "Player", x, y, typeof(CharacterController)); }
@@ -25,7 +25,7 @@ public abstract class StageTest : GameTest
 	}
 }
 
-public class StageTests : StageTest
+public class StageTests : ZoneTest
 {
 	[Fact]
 	public void WorldDoorSpendsPowerSavesAndLoadsTheStage()
