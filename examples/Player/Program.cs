@@ -44,8 +44,8 @@ static class Program
 		l.S = 1;
 	}
 
-	// Ground top at y 0, the player (2 high) stands at y 1. Walking right: coin, save point,
-	// enemy, goal.
+	// Ground top at y 0, the player (2 high) stands at y 1. Walking right: coin, save point, an
+	// enemy (monster1) walking left toward the player, goal.
 	static void Stage1()
 	{
 		var camera = MainCamera(typeof(cameraSmooth2D), typeof(cameraFade));
@@ -70,7 +70,9 @@ static class Program
 
 		Box("coin", "jiongbi", 3, 1, 0.5f, 0.5f, true);
 		Box("savepoint", "savepoint", 6, 1, 1, 2, true, typeof(Renderer));
-		Box("enemy", "enemy", 10, 0.25f, 0.5f, 0.5f, true, typeof(Renderer));
+		var enemy = Box("enemy", "enemy", 12, 0.5f, 1, 1, true, typeof(Renderer), typeof(monster1)).GetComponent<monster1>();
+		enemy.target = player.transform;
+		enemy.speed = 1;
 		var goal = Box("goal", "Untagged", 16, 1.5f, 1, 3, true, typeof(stageOver)).GetComponent<stageOver>();
 		goal.stageID = 1;
 		goal.N = 2;
