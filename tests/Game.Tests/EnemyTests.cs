@@ -94,7 +94,8 @@ public class EnemyTests : StageTest
 		for (int i = 0; i < 300 && fly.moveLife; i++) Engine.Step();
 		Assert.InRange(fly.transform.position.x, -50, -20);
 		for (int i = 0; i < 600 && !fly.moveLife; i++) Engine.Step();
-		Assert.InRange(fly.transform.position.x, 20, 50);
+		// 20 to 49 ahead, less the first frame's flight at speed 10.
+		Assert.InRange(fly.transform.position.x, 19.8f, 50);
 		Die();
 		Assert.InRange(fly.transform.position.x, 20, 50);
 		Assert.True(fly.moveLife);

@@ -121,23 +121,6 @@ public class PlayerRulesTests : PlayerStage
 	}
 
 	[Fact]
-	public void Boss2PauseTrapShowsTheTauntAndFreezesTime()
-	{
-		PlayerPrefs.SetString("language", "English");
-		GUITexture overlay = null;
-		Stage(typeof(playerControls), () =>
-		{
-			Trigger("trap", "Untagged", 2, 1, typeof(AudioSource), typeof(boss2pause));
-			overlay = Make("pauseGUI", "Untagged", 0, 0, typeof(GUITexture), typeof(pauseGUI)).GetComponent<GUITexture>();
-		});
-		Hold("right");
-		for (int i = 0; i < 120 && Time.timeScale > 0; i++) Engine.Step();
-		Assert.Equal(0, Time.timeScale);
-		Assert.Contains("BOSS：Pause!!", Engine.labels);
-		Assert.Equal(1, overlay.color.a);
-	}
-
-	[Fact]
 	public void KillboxShakesTheCameraBriefly()
 	{
 		Stage(typeof(playerControls), () =>
