@@ -44,7 +44,6 @@ namespace UnityEngine
 		public Transform transform { get; private set; }
 		public GameObject gameObject { get { return this; } }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
 		internal GameObject(string name, bool inScene)
 		{
@@ -175,7 +174,6 @@ namespace UnityEngine
 		public Vector3 localScale = Vector3.one;
 		public void Translate(Vector3 translation) { position = position + translation; }
 		public void Rotate(float x, float y, float z) { rotation.eulerAngles = rotation.eulerAngles + new Vector3(x, y, z); }
-		public void Rotate(Vector3 eulers) { Rotate(eulers.x, eulers.y, eulers.z); }
 	}
 
 	public class YieldInstruction { }

@@ -192,7 +192,7 @@ namespace UnityEngine
 		public static int frameCount;
 	}
 
-	public enum KeyCode { None, LeftShift, H }
+	public enum KeyCode { None, LeftShift }
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
@@ -200,7 +200,6 @@ namespace UnityEngine
 	{
 		public Vector2 position;
 		public TouchPhase phase;
-		public int fingerId;
 	}
 
 	// Input as the host feeds it each frame: the names held ("Jump", "Fire1", "Fire3", "left",

@@ -40,7 +40,6 @@ namespace UnityEngine
 	{
 		// Kept as the Euler angles the scripts set; 2D scripts only read them back.
 		public Vector3 eulerAngles;
-		public static Quaternion identity { get { return new Quaternion(); } }
 		public static Quaternion Euler(float x, float y, float z) { return new Quaternion { eulerAngles = new Vector3(x, y, z) }; }
 	}
 

@@ -17,7 +17,6 @@ namespace UnityEngine
 		}
 
 		public bool isDone { get { return download.IsCompleted; } }
-		public string error { get { return download.IsFaulted ? download.Exception.InnerException.Message : null; } }
 		public Texture2D texture
 		{
 			get { return new Texture2D { name = url, data = download.IsCompletedSuccessfully ? download.Result : null }; }

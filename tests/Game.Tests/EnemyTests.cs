@@ -92,9 +92,9 @@ public class EnemyTests : StageTest
 		RunSeconds(0.1f);
 		Assert.True(fly.transform.position.x < 4);
 		for (int i = 0; i < 300 && fly.moveLife; i++) Engine.Step();
-		Assert.InRange(fly.transform.position.x, -50, -20);
+		// 20 to 49 behind, then ahead, each less the first frame's flight (bzSpeed, then 10).
+		Assert.InRange(fly.transform.position.x, -50, -19.5f);
 		for (int i = 0; i < 600 && !fly.moveLife; i++) Engine.Step();
-		// 20 to 49 ahead, less the first frame's flight at speed 10.
 		Assert.InRange(fly.transform.position.x, 19.8f, 50);
 		Die();
 		Assert.InRange(fly.transform.position.x, 20, 50);

@@ -209,7 +209,7 @@ public class StageRulesTests : ZoneTest
 			board.tilingY = 1;
 			board.offsetX = 0.5f;
 			board.engTure = english;
-			Object.Instantiate(Engine.Prefab("touchTips"), Vector3.zero, Quaternion.identity);
+			Object.Instantiate(Engine.Prefab("touchTips"), Vector3.zero, Quaternion.Euler(0, 0, 0));
 			Zone<destroyTips>("tipEnd", 4, 1);
 		});
 		Engine.LoadScene("stage1");
