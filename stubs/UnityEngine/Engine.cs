@@ -189,7 +189,7 @@ namespace UnityEngine
 		public static float unscaledDeltaTime = Engine.frameTime;
 		public static float time;
 		public static float timeScale = 1;
-		public static int frameCount;
+		internal static int frameCount;
 	}
 
 	public enum KeyCode { None, LeftShift }

@@ -16,7 +16,7 @@ namespace UnityEngine
 			download = client.GetByteArrayAsync(url);
 		}
 
-		public bool isDone { get { return download.IsCompleted; } }
+		internal bool isDone { get { return download.IsCompleted; } }
 		public Texture2D texture
 		{
 			get { return new Texture2D { name = url, data = download.IsCompletedSuccessfully ? download.Result : null }; }
