@@ -450,7 +450,6 @@ public class bigPlayerControl : MonoBehaviour
         ////游戏暂停判定
         if (Input.GetButtonDown("Fire3")&& cancontrol)
         {
-            cancontrol = false;
             gamePause();
             
         }

@@ -14,17 +14,16 @@ public class cameraSmooth2D : MonoBehaviour
 	public float smooth = 5f;
 	public float shakeRange = 0.2f;
 
+	// Last frame's jitter, kept apart from the followed position.
+	Vector3 shake;
+
 	void LateUpdate()
 	{
 		if (target == null) return;
-		Vector3 position = transform.position;
+		Vector3 position = transform.position - shake;
 		position.x = Mathf.Lerp(position.x, target.position.x, Time.deltaTime * smooth);
 		if (camaracheckY) position.y = Mathf.Lerp(position.y, target.position.y, Time.deltaTime * smooth);
-		if (cameraShake)
-		{
-			position.x += Random.Range(-shakeRange, shakeRange);
-			position.y += Random.Range(-shakeRange, shakeRange);
-		}
-		transform.position = position;
+		shake = cameraShake ? new Vector3(Random.Range(-shakeRange, shakeRange), Random.Range(-shakeRange, shakeRange), 0) : Vector3.zero;
+		transform.position = position + shake;
 	}
 }

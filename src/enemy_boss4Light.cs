@@ -50,9 +50,9 @@ public class enemy_boss4Light : MonoBehaviour
 			velocity.y = Mathf.Sin(Time.time*2) * jumpSpeed;
 		}
 		
-		// This holds while the object is no more than 1000 units left of the target. Enemy objects
+		// This holds once the object is more than 1000 units left of the target. Enemy objects
 		// are parked at (-30,-60) once, and moveLife stays false until gohomePoint.
-		if(transform.position.x - chaseTarget.transform.position.x >= -1000 && moveLife)
+		if(transform.position.x - chaseTarget.transform.position.x < -1000 && moveLife)
 		{
 			if(gameObject.tag == "enemyHit" )
 			{

@@ -97,9 +97,9 @@ public class enemy_sb : MonoBehaviour
 		}
 		if (stageClearFool && eid == 2)
 		{
-			// Below y=5, the foe is snapped to y=5 with gravity turned off. gohomePoint restores
+			// Once up at y=5, the foe hovers there with gravity turned off. gohomePoint restores
 			// gravity 20 and the drop count.
-			if (transform.position.y < 5)
+			if (transform.position.y >= 5)
 			{
 				var pos = transform.position;
 				float temp = 5;
@@ -185,7 +185,7 @@ public class enemy_sb : MonoBehaviour
 				velocity.y = (Mathf.Sin(Time.time * 2)) * jumpSpeed;
 			}
 		}
-		if (transform.position.x - chaseTarget.transform.position.x >= - 1000 && moveLife)
+		if (transform.position.x - chaseTarget.transform.position.x < - 1000 && moveLife)
 		{
 			if (this.gameObject.tag == "enemyHit")
 			{

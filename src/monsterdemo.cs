@@ -24,9 +24,7 @@ public class monsterdemo : MonoBehaviour
 	
 	public virtual void move ()
 	{
-		// The factor is deltaTime, so each frame's position is a point near start, not accumulated
-		// progress toward end.
-		transform.position = Vector3.Lerp(start.position, end.position, Time.deltaTime);
+		transform.position = Vector3.Lerp(transform.position, end.position, Time.deltaTime * speed);
 	}
 	
 	public virtual void Main ()

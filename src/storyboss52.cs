@@ -28,7 +28,7 @@ public class storyboss52 : MonoBehaviour
 	
 	public int playerDead;
 	
-	static public int hp;
+	static public int hp = 3;
 	
 	public float fireRate = 0.2f;
 	

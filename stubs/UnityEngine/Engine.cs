@@ -234,8 +234,6 @@ namespace UnityEngine
 		public static int sleepTimeout;
 	}
 
-	public static class SleepTimeout { public const int NeverSleep = -1; }
-
 	public static class Application
 	{
 		public static void LoadLevel(string name) { Engine.RequestScene(name); }

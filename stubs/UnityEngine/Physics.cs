@@ -45,6 +45,7 @@ namespace UnityEngine
 		public CollisionFlags Move(Vector3 motion)
 		{
 			collisionFlags = CollisionFlags.None;
+			PushOut();
 			var hits = new System.Collections.Generic.List<Collider>();
 			MoveAxis(0, motion.x, hits);
 			MoveAxis(1, motion.y, hits);
@@ -53,6 +54,19 @@ namespace UnityEngine
 			foreach (var hit in hits)
 				if (!destroyed) gameObject.SendMessage("OnControllerColliderHit", new ControllerColliderHit { collider = hit });
 			return collisionFlags;
+		}
+
+		// A controller that overlaps a solid box (one grown into the ground, say) is first pushed
+		// out of it along the axis of the shortest way out.
+		void PushOut()
+		{
+			foreach (var o in Engine.Colliders())
+			{
+				if (o == this || o.isTrigger || o.gameObject == gameObject || !Overlaps(Center, Size, o, 0.001f)) continue;
+				Vector3 c = Center, s = Size, oc = o.Center, os = o.Size;
+				float dx = (s.x + os.x) / 2 - Math.Abs(c.x - oc.x), dy = (s.y + os.y) / 2 - Math.Abs(c.y - oc.y);
+				transform.position = transform.position + (dx < dy ? new Vector3(c.x < oc.x ? -dx : dx, 0, 0) : new Vector3(0, c.y < oc.y ? -dy : dy, 0));
+			}
 		}
 
 		void MoveAxis(int axis, float distance, System.Collections.Generic.List<Collider> hits)

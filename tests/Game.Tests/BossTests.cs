@@ -208,7 +208,7 @@ public class BossTests : GameTest
 	{
 		gameConfig.worldMostNumber = 4;
 		storyboss4 story = null;
-		GameObject player = null, light = null, ghost = null;
+		GameObject player = null, light = null, ghost = null, glow = null;
 		Engine.AddScene("stage16", () =>
 		{
 			story = Story<storyboss4>();
@@ -219,12 +219,18 @@ public class BossTests : GameTest
 			ghost = Make("ghost", "enemy", 40, 5, typeof(CharacterController), typeof(enemy_boss4));
 			ghost.GetComponent<enemy_boss4>().bossID = 2;
 			ghost.GetComponent<enemy_boss4>().chaseTarget = player.transform;
+			glow = Make("glow", "enemy", -40, 0, typeof(CharacterController), typeof(enemy_boss4Light));
+			var drift = glow.GetComponent<enemy_boss4Light>();
+			drift.eid = 6; drift.searchRange = 60; drift.moveSpeed = 5; drift.gravity = 0; drift.chaseTarget = player.transform;
 		});
 		Engine.LoadScene("stage16");
 		Engine.Run(2);
 		Tap("Jump", 7);
 		RunSeconds(1.1f);
 		Assert.False(storyboss4.talkMode);
+		// The light foe drifts right from its home and goes back there at x -30.
+		Assert.InRange(glow.transform.position.x, -39.9f, -30);
+		Assert.Equal(0, glow.transform.position.y);
 		foreach (var (taps, hp) in new[] { (2, 2), (3, 1), (2, 1) })
 		{
 			player.transform.position = light.transform.position;
@@ -280,11 +286,12 @@ public class BossTests : GameTest
 	[Fact]
 	public void Boss52IsHitByTheThunderThreeTimesThenStorySavesAndLoads()
 	{
+		GameObject boss = null;
 		Engine.AddScene("stage19", () =>
 		{
 			Story<storyboss52>();
 			var player = Make("player", "Player", 0, -6);
-			var boss = Make("boss5", "boss", 10, 3, typeof(CharacterController), typeof(AudioSource), typeof(enemy_boss5));
+			boss = Make("boss5", "boss", 10, 3, typeof(CharacterController), typeof(AudioSource), typeof(enemy_boss5));
 			boss.GetComponent<CharacterController>().isTrigger = true;
 			boss.GetComponent<enemy_boss5>().chaseTarget = player.transform;
 			var thunder = Make("thunder", "bomb", -10, 0, typeof(CharacterController), typeof(boss5Thunder)).GetComponent<boss5Thunder>();
@@ -298,6 +305,8 @@ public class BossTests : GameTest
 		Engine.Run(2);
 		Tap("Jump", 6);
 		RunSeconds(1.1f);
+		// The first phase already on the first try: the boss keeps away from the player.
+		Assert.True(boss.transform.position.x > 10);
 		foreach (var (taps, hp) in new[] { (2, 2), (1, 1), (1, 1) })
 		{
 			Until(() => storyboss52.talkMode);

@@ -3,12 +3,12 @@ using Xunit;
 
 public class EnemyTests : StageTest
 {
-	// An enemy as a stage places it: controller, trigger box, its own coin prefab, moveLife cleared.
+	// An enemy as a stage places it: controller, trigger box, its own coin prefab.
 	enemy_sb Enemy(string tag, float x, float y, int eid, float range)
 	{
 		var e = Box("enemy" + eid, tag, x, y, 1, 2, false, true, typeof(CharacterController), typeof(AudioSource), typeof(enemy_sb)).GetComponent<enemy_sb>();
 		e.eid = eid; e.searchRange = range; e.chaseTarget = player.transform; e.moveSpeed = 3; e.jumpSpeed = 5;
-		e.jiongbi = Engine.Prefab("coin" + eid); e.moveLife = false;
+		e.jiongbi = Engine.Prefab("coin" + eid);
 		return e;
 	}
 
@@ -29,7 +29,7 @@ public class EnemyTests : StageTest
 	[Fact]
 	public void EnemiesMoveByTheirEidAndResetOnDeath()
 	{
-		enemy_sb e0 = null, e1 = null, e2 = null, e3 = null, e6 = null, e7 = null;
+		enemy_sb e0 = null, e1 = null, e2 = null, e3 = null, e6 = null, e7 = null, far = null;
 		Stage(0, 0.5f, () =>
 		{
 			e0 = Enemy("enemy", 5, 0.5f, 0, 10);
@@ -38,15 +38,22 @@ public class EnemyTests : StageTest
 			e6 = Enemy("enemy", 20, 3, 6, 30);
 			e3 = Enemy("enemy", 30, 0.5f, 3, 3);
 			e2 = Enemy("Untagged", 40, 0.5f, 2, 50);
+			e2.jumpSpeed = 15;
+			far = Enemy("enemy", -1100, 0.5f, 0, 3);
 		});
 		RunSeconds(0.3f);
 		Assert.True(e0.transform.position.x < 5 && e0.transform.position.y > 0.6f);
 		Assert.True(e1.transform.position.x > -5 && e1.transform.position.y > 0.6f);
 		Assert.True(e7.transform.position.x < -12);
 		Assert.True(e6.transform.position.x > 20);
+		Assert.Equal(-30, far.transform.position.x);
+		// eid 2 jumps up to y 5, then hovers there dropping a coin every 0.2 s.
+		RunSeconds(1);
 		Assert.True(e2.transform.position.x > 40);
 		Assert.Equal(5, e2.transform.position.y);
-		Assert.NotNull(GameObject.Find("coin2(Clone)"));
+		int coins = 0;
+		for (GameObject c; (c = GameObject.Find("coin2(Clone)")) != null; coins++) c.name = "counted";
+		Assert.InRange(coins, 4, 6);
 		Die();
 		Assert.Equal(new Vector3(5, 0.5f, 0), e0.transform.position);
 		Assert.Equal(new Vector3(40, 0.5f, 0), e2.transform.position);
@@ -112,11 +119,12 @@ public class EnemyTests : StageTest
 			high = Box("high", "enemy", 20, 5, 1, 1, false, true, typeof(monster1));
 			foreach (var m in new[] { low, high }) { m.GetComponent<monster1>().target = player.transform; m.GetComponent<monster1>().speed = 20; }
 			demo = Make("demo", "enemy", 10, 5, typeof(monsterdemo)).GetComponent<monsterdemo>();
+			demo.speed = 3;
 			demo.target = player.transform; demo.start = Make("start", "Untagged", 10, 5).transform; demo.end = Make("end", "Untagged", 0, 5).transform;
 		});
 		Engine.Run(10);
 		Assert.Equal(20, low.transform.position.x);
-		Assert.Equal(10 - 10f / 60, demo.transform.position.x, 0.001f);
+		Assert.Equal(10 * System.Math.Pow(1 - 3.0 / 60, 10), demo.transform.position.x, 0.001f);
 		Hold("right");
 		RunSeconds(4);
 		Assert.True(low == null);

@@ -55,10 +55,18 @@ public class PlayerRulesTests : PlayerStage
 		Engine.Step();
 		Assert.Equal(0.5f, controller.height);
 		Assert.Equal(0.5f, controller.center.y);
+		// Crouched, it sinks to the ground and walks left; released, it grows into the ground
+		// and is pushed out, free to walk back toward the ground's centre.
+		Hold("LeftShift", "left");
+		Engine.Run(60);
+		float x = player.transform.position.x;
 		Hold();
 		Engine.Step();
 		Assert.Equal(1, controller.height);
 		Assert.Equal(0, controller.center.y);
+		Press(30, "right");
+		Assert.True(player.transform.position.x > x + 0.5f);
+		Assert.Equal(0, player.transform.position.y, 2);
 	}
 
 	[Fact]
@@ -111,13 +119,20 @@ public class PlayerRulesTests : PlayerStage
 	}
 
 	[Fact]
-	public void FlyingPlayerFire3Pauses()
+	public void FlyingPlayerFire3PausesAndResumes()
 	{
 		Stage(typeof(bigPlayerControl));
 		Press(1, "Fire3");
 		Assert.True(gameConfig.pauseMode);
 		Assert.Equal(0, Time.timeScale);
 		Assert.NotNull(GameObject.Find("pause(Clone)"));
+		Engine.Step();
+		Press(1, "Fire3");
+		Assert.False(gameConfig.pauseMode);
+		Assert.Equal(1, Time.timeScale);
+		Assert.Null(GameObject.Find("pause(Clone)"));
+		Press(30, "right");
+		Assert.True(player.transform.position.x > 0.5f);
 	}
 
 	[Fact]
@@ -132,9 +147,8 @@ public class PlayerRulesTests : PlayerStage
 		for (int i = 0; i < 120 && !cameraSmooth2D.cameraShake; i++) Engine.Step();
 		Assert.NotEqual(0, cam.transform.position.y);
 		RunSeconds(0.2f);
-		float y = cam.transform.position.y;
-		Engine.Run(10);
-		Assert.Equal(y, cam.transform.position.y);
+		Assert.False(cameraSmooth2D.cameraShake);
+		Assert.Equal(0, cam.transform.position.y);
 	}
 
 	[Fact]
