@@ -60,7 +60,7 @@ public class bo : MonoBehaviour
 			{
 				i++;
 			}
-			if (Input.GetButton("Fire1"))
+			if (Input.GetButtonDown("Fire1"))
 			{
 				i++;
 			}

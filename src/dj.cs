@@ -51,7 +51,7 @@ public class dj : MonoBehaviour {
 				i ++;
 			}
 		
-			if(Input.GetButton("Fire1")){
+			if(Input.GetButtonDown("Fire1")){
 				i ++;
 			}
 			

@@ -68,9 +68,7 @@ public class dm : MonoBehaviour
 		
 		if(Input.GetButtonDown ("Jump"))
 			i++;
-		// GetButton is true on every frame the button is held, so holding Fire1 skips several
-		// lines at once. Jump counts once per press.
-		if(Input.GetButton ("Fire1"))
+		if(Input.GetButtonDown ("Fire1"))
 			i++;
 		if(Input.GetMouseButtonDown(0) && Input.touchCount > 0) {
 		touchTips = true;

@@ -48,8 +48,7 @@ public class story : MonoBehaviour
 			if(Input.GetButtonDown ("Jump")){
 				i += 1;
 			}
-			// GetButton is true on every held frame, so holding Fire1 skips one line per frame.
-			if(Input.GetButton("Fire1")){
+			if(Input.GetButtonDown("Fire1")){
 				i += 1;
 			}
 			// A tap counts only when a touch is present; a mouse click alone does not advance.

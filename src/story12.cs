@@ -42,11 +42,11 @@ public class story12 : MonoBehaviour
 			if(Input.GetButtonDown ("Jump")){
 				i += 1;
 			}
-			if(Input.GetButton("Fire1")){
+			if(Input.GetButtonDown("Fire1")){
 				i += 1;
 			}
 			// Any mouse click advances here, without story's touch check.
-			if (Input.GetMouseButtonDown(0)){
+			else if (Input.GetMouseButtonDown(0)){
 				i += 1;
 			}
 			if(gameConfig.language == "English"){

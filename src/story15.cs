@@ -55,13 +55,11 @@ if(talkMode==true && talkSave==true){
 if(Input.GetButtonDown("Jump")){
 i+=1;
 }	
-// GetButton is true on every frame the button is held, so holding Fire1 advances one line per
-// frame.
-if(Input.GetButton("Fire1")){
+if(Input.GetButtonDown("Fire1")){
 i+=1;
 }
-// A mouse click or tap adds one step on top of any Jump or Fire1 step in the same frame.
-if(Input.GetMouseButtonDown(0)){
+// A mouse click that did not already count as Fire1 adds one step.
+else if(Input.GetMouseButtonDown(0)){
 i+=1;
 }
 	

@@ -43,8 +43,7 @@ if(talkMode==true){
 if(Input.GetButtonDown("Jump")){
 i+=1;
 }	
-// Held Fire1 advances one line per frame, not one per press.
-if(Input.GetButton("Fire1")){
+if(Input.GetButtonDown("Fire1")){
 i+=1;
 }
 // Only a mouse-down event that comes with an active touch counts here, so a plain mouse click does

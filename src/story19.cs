@@ -42,8 +42,7 @@ if(talkMode==true){
 if(Input.GetButtonDown("Jump")){
 i+=1;
 }	
-// Holding Fire1 steps i on every frame.
-if(Input.GetButton("Fire1")){
+if(Input.GetButtonDown("Fire1")){
 i+=1;
 }
 

@@ -45,8 +45,7 @@ if(talkMode==true){
 if(Input.GetButtonDown("Jump")){
 i+=1;
 }	
-// Fire1 held for several frames skips several lines.
-if(Input.GetButton("Fire1")){
+if(Input.GetButtonDown("Fire1")){
 i+=1;
 }
 

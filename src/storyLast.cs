@@ -59,9 +59,8 @@ public class storyLast : MonoBehaviour {
 		//如果对话开启
 		if (talkMode) {
 			if (Input.GetButtonDown("Jump"))i++; 
-			// Holding Fire1 advances one line per frame.
-			if (Input.GetButton("Fire1"))i++; 
-			if (Input.GetMouseButtonDown(0))i++; 
+			if (Input.GetButtonDown("Fire1"))i++; 
+			else if (Input.GetMouseButtonDown(0))i++; 
 			//根据释放等级释放不同语言
 			if (gameConfig.language == "ChineseTraditional")
 				//根据i值输出不同的对话

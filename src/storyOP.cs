@@ -67,8 +67,7 @@ public class storyOP : MonoBehaviour {
 		//如果对话开启
 		if (talkMode) {
 			if (Input.GetButtonDown("Jump"))i++; 
-			// Holding Fire1 advances one line per frame.
-			if (Input.GetButton("Fire1"))i++; 
+			if (Input.GetButtonDown("Fire1"))i++; 
 			// A mouse click only counts while a touch is present, so on a device with no touches
 			// only Jump and Fire1 advance the dialogue.
 			if (Input.GetMouseButtonDown(0) && Input.touchCount>0)

@@ -56,8 +56,8 @@ public class storySelectStage : MonoBehaviour
 		if(talkMode&&talkSave)
 		{
 			if(Input.GetButtonDown("Jump"))i++;
-			if(Input.GetButton("Fire1"))i++;
-			if(Input.GetMouseButtonDown(0))i++;
+			if(Input.GetButtonDown("Fire1"))i++;
+			else if(Input.GetMouseButtonDown(0))i++;
 			// Traditional Chinese gets its own script. Every other language falls through to the
 			// Simplified Chinese branch below.
 			if(gameConfig.language=="ChineseTraditional")

@@ -56,9 +56,7 @@ public class storyWorld2 : MonoBehaviour {
 				i ++;
 			}
 		
-			// GetButton is true on every frame the button is held, so holding Fire1 skips one line
-			// per frame rather than one per press.
-			if(Input.GetButton("Fire1")){
+			if(Input.GetButtonDown("Fire1")){
 				i ++;
 			}
 			

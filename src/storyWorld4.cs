@@ -52,7 +52,7 @@ public class storyWorld4 : MonoBehaviour {
 				i ++;
 			}
 		
-			if(Input.GetButton("Fire1")){
+			if(Input.GetButtonDown("Fire1")){
 				i ++;
 			}
 			

@@ -67,9 +67,7 @@ public class storyWorld54 : MonoBehaviour
 		
 		if(Input.GetButtonDown ("Jump"))
 			i++;
-		// Holding Fire1 adds one on every frame, so lines can be skipped quickly. Jump counts once
-		// per press.
-		if(Input.GetButton ("Fire1"))
+		if(Input.GetButtonDown ("Fire1"))
 			i++;
 		if(Input.GetMouseButtonDown(0) && Input.touchCount > 0) {
 		touchTips = true;

@@ -52,7 +52,7 @@ public class storyWorld51 : MonoBehaviour {
 				i ++;
 			}
 		
-			if(Input.GetButton("Fire1")){
+			if(Input.GetButtonDown("Fire1")){
 				i ++;
 			}
 			
@@ -67,7 +67,7 @@ public class storyWorld51 : MonoBehaviour {
 				if(i == 0)text = "Through continuous exploration and hard work";
 				if(i == 1)text = "Sunglasses finally came to this place";
 					
-				// Index 2 is reached after two advances; Fire1 held for two frames is enough.
+				// Index 2 is reached after two advances; two presses are enough.
 				if(i >= 2){
 					text = "...";
 					obj.transform.position = Vector3.Lerp(obj.transform.position,target.position,Time.deltaTime * 5);

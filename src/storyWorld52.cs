@@ -53,7 +53,7 @@ public class storyWorld52 : MonoBehaviour {
 				i ++;
 			}
 		
-			if(Input.GetButton("Fire1")){
+			if(Input.GetButtonDown("Fire1")){
 				i ++;
 			}
 			

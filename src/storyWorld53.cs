@@ -57,8 +57,7 @@ public class storyWorld53 : MonoBehaviour {
 				i ++;
 			}
 		
-			// Holding Fire1 adds one each frame, so twelve lines can pass in twelve frames.
-			if(Input.GetButton("Fire1")){
+			if(Input.GetButtonDown("Fire1")){
 				i ++;
 			}
 			

@@ -65,9 +65,7 @@ public class storyWorld6 : MonoBehaviour
 		
 		if(Input.GetButtonDown ("Jump"))
 			i++;
-		// Fire1 uses GetButton, so it advances on every frame it is held. Jump uses GetButtonDown,
-		// so it advances once per press.
-		if(Input.GetButton ("Fire1"))
+		if(Input.GetButtonDown ("Fire1"))
 			i++;
 		if(Input.GetMouseButtonDown(0) && Input.touchCount > 0) {
 		touchTips = true;

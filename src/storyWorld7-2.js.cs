@@ -64,8 +64,7 @@ public class storyWorld72 : MonoBehaviour
 		
 		if(Input.GetButtonDown ("Jump"))
 			i++;
-		// Holding Fire1 advances one line per frame. Jump counts once per press.
-		if(Input.GetButton ("Fire1"))
+		if(Input.GetButtonDown ("Fire1"))
 			i++;
 		if(Input.GetMouseButtonDown(0) && Input.touchCount > 0) {
 		touchTips = true;

@@ -65,9 +65,7 @@ public class storyWorld7 : MonoBehaviour
 		
 		if(Input.GetButtonDown ("Jump"))
 			i++;
-		// GetButton fires on every frame Fire1 is held, so a long press skips several lines. Jump
-		// advances once per press.
-		if(Input.GetButton ("Fire1"))
+		if(Input.GetButtonDown ("Fire1"))
 			i++;
 		if(Input.GetMouseButtonDown(0) && Input.touchCount > 0) {
 		touchTips = true;

@@ -90,17 +90,14 @@ public class storyboss3 : MonoBehaviour {
 			}
 
 			if(Input.GetButtonDown("Jump")){
-				// Jump, Fire1 and the left mouse button each advance the line; Fire1 uses
-				// GetButton, so holding it advances i by one every frame this branch runs and can
-				// skip lines.
 				i = i+1;
 			}
 
-			if(Input.GetButton("Fire1")){
+			if(Input.GetButtonDown("Fire1")){
 				i = i+1;
 			}
 
-			if(Input.GetMouseButtonDown(0)){
+			else if(Input.GetMouseButtonDown(0)){
 				i = i+1;
 			}
 			//chinese

@@ -90,10 +90,8 @@ public class storyboss4 : MonoBehaviour
 				tarCamera1.GetComponent<Camera>().orthographicSize = Mathf.Lerp(tarCamera1.GetComponent<Camera>().orthographicSize, 9, Time.deltaTime*smoothTime);
 			}
 			if(Input.GetButtonDown ("Jump"))	i ++;
-			// GetButton is true for as long as Fire1 is held, so holding it advances i by one on
-			// every frame.
-			if(Input.GetButton ("Fire1"))	i ++;
-			if(Input.GetMouseButtonDown(0))		i ++;
+			if(Input.GetButtonDown ("Fire1"))	i ++;
+			else if(Input.GetMouseButtonDown(0))		i ++;
 			if(gameConfig.language == "ChineseTraditional"){
 				  // After three or more deaths the intro is cut short: the fight starts at i==2
 				  // instead of at i==7.

@@ -148,13 +148,11 @@ public class storyboss51 : MonoBehaviour
 			{
 				i++;
 			}
-			// GetButton is true on every frame the button is held, so holding Fire1 skips one step
-			// per frame.
-			if (Input.GetButton("Fire1"))
+			if (Input.GetButtonDown("Fire1"))
 			{
 				i++;
 			}
-			if (Input.GetMouseButtonDown(0))
+			else if (Input.GetMouseButtonDown(0))
 			{
 				i++;
 			}

@@ -126,10 +126,8 @@ public class storyboss52 : MonoBehaviour
 			}
 			//设置下一句话
 			if (Input.GetButtonDown("Jump"))i++; 
-			// GetButton is true on every frame the button is held. Holding Fire1 therefore
-			// advances one line per frame, unlike the Down checks.
-			if (Input.GetButton("Fire1"))i++; 
-			if (Input.GetMouseButtonDown(0))i++; 
+			if (Input.GetButtonDown("Fire1"))i++; 
+			else if (Input.GetMouseButtonDown(0))i++; 
 
 			
 			//根据释放等级释放不同语言

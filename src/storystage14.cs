@@ -48,7 +48,7 @@ public class storystage14 : MonoBehaviour
 		if(talkMode)
 		{
 			if(Input.GetButtonDown("Jump"))i++;
-			if(Input.GetButton("Fire1"))i++;
+			if(Input.GetButtonDown("Fire1"))i++;
 			// A tap counts only when the mouse-down coincides with an active touch. It also marks
 			// that touch input was used.
 			if(Input.GetMouseButtonDown(0)&&(Input.touchCount>0))

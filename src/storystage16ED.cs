@@ -52,7 +52,7 @@ public class storystage16ED : MonoBehaviour
 		if(talkMode)
 		{
 			if(Input.GetButtonDown("Jump"))i++;
-			if(Input.GetButton("Fire1"))i++;
+			if(Input.GetButtonDown("Fire1"))i++;
 			// A tap advances only while a touch is active. It also records that touch input was
 			// seen.
 			if(Input.GetMouseButtonDown(0)&&(Input.touchCount>0))

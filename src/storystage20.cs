@@ -55,7 +55,7 @@ public class storystage20 : MonoBehaviour
 		if(talkMode)
 		{
 			if(Input.GetButtonDown("Jump"))i++;
-			if(Input.GetButton("Fire1"))i++;
+			if(Input.GetButtonDown("Fire1"))i++;
 			// A tap that advances the index skips the text update below for that frame. The
 			// matching line is set on the next frame.
 			if(Input.GetMouseButtonDown(0)&&(Input.touchCount>0))

@@ -54,7 +54,7 @@ public class storystage21 : MonoBehaviour
 		if(talkMode)
 		{
 			if(Input.GetButtonDown("Jump"))i++;
-			if(Input.GetButton("Fire1"))i++;
+			if(Input.GetButtonDown("Fire1"))i++;
 			// A frame with a tap only advances the index. The text for the new line appears on the
 			// following frame.
 			if(Input.GetMouseButtonDown(0)&&(Input.touchCount>0))

@@ -77,12 +77,10 @@ public class storystage3 : MonoBehaviour {
 				if (Input.GetButtonDown("Jump")){
 					i += 1;
 				}
-				// GetButton, not GetButtonDown, so holding Fire1 adds one per frame and can skip
-				// several lines at once.
-				if (Input.GetButton("Fire1")){
+				if (Input.GetButtonDown("Fire1")){
 					i += 1;
 				}
-				if (Input.GetMouseButtonDown (0)) {
+				else if (Input.GetMouseButtonDown (0)) {
 					i += 1;
 				}
 				switch(gameConfig.language){

@@ -80,10 +80,10 @@ public class storystage7 : MonoBehaviour {
 				if (Input.GetButtonDown("Jump") && startTalk==true){
 					i += 1;
 				}
-				if (Input.GetButton("Fire1") && startTalk==true){
+				if (Input.GetButtonDown("Fire1") && startTalk==true){
 					i += 1;
 				}
-				if (Input.GetMouseButtonDown (0)) {
+				else if (Input.GetMouseButtonDown (0)) {
 					i += 1;
 				}
 				switch(gameConfig.language){

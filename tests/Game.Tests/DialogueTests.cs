@@ -12,8 +12,8 @@ public class DialogueTests : GameTest
 	static void Set(Component c, string field, object value) { c.GetType().GetField(field)?.SetValue(c, value); }
 
 	// A scene holding the talk as the game does: on the main camera when it talks from Start, on a
-	// trigger the player stands in otherwise. obj stands at height objY, target at (3, 3).
-	static Component Scene(string name, Type script, bool trigger, float objY)
+	// trigger the player stands in otherwise. obj stands at (objX, objY), target at (3, 3).
+	static Component Scene(string name, Type script, bool trigger, float objY, float objX = 0)
 	{
 		Component s = null;
 		Engine.AddScene(name, () =>
@@ -26,12 +26,13 @@ public class DialogueTests : GameTest
 				Make("player", "Player", 20, 0, typeof(Collider));
 			}
 			s = host.AddComponent(script);
-			Set(s, "obj", Make("obj", "Untagged", 0, objY));
+			Set(s, "obj", Make("obj", "Untagged", objX, objY));
 			Set(s, "target", Make("target", "Untagged", 3, 3).transform);
 			Set(s, "soundMusic", music);
 			Set(s, "logo", Make("logo", "Untagged", 0, 0, typeof(Animator)).transform);
 			Set(s, "objTips", Engine.Prefab("tips"));
 			Set(s, "objTips2", Engine.Prefab("tips2"));
+			Set(s, "tarCamera1", Make("Camera2", "Untagged", 0, 0, typeof(Camera)).transform);
 		});
 		Engine.LoadScene(name);
 		return s;
@@ -82,6 +83,41 @@ public class DialogueTests : GameTest
 			Assert.Empty(Engine.labels);
 			var source = s.GetComponent<AudioSource>();
 			Assert.True(source.isPlaying && source.clip == music);
+		}
+	}
+
+	// A press advances a talk by one line however long it is held, and so does a click, which the
+	// engine reports as Fire1 and as the mouse button at once.
+	[Fact]
+	public void AHeldPressOrAClickAdvancesATalkByOneLine()
+	{
+		var rows = new (Type type, bool trigger, float objY, float objX, float wait)[]
+		{
+			(typeof(bo), false, 3, 0, 0), (typeof(dj), false, 3, 0, 0), (typeof(dm), false, 3, 0, 15.1f),
+			(typeof(story), false, 0, 0, 0), (typeof(story12), false, 0, 0, 0), (typeof(story15), false, 0, 0, 0),
+			(typeof(story18), false, 0, 0, 0), (typeof(story19), false, 0, 0, 0), (typeof(story20), false, 0, 0, 0),
+			(typeof(storyLast), false, 3, 0, 0), (typeof(storyOP), false, 3, 0, 0), (typeof(storySelectStage), false, 3, 3, 0),
+			(typeof(storyWorld2), true, 0, 0, 0), (typeof(storyWorld3), true, 0, 0, 0), (typeof(storyWorld4), false, 3, 0, 0),
+			(typeof(storyWorld5), true, 0, 0, 0), (typeof(storyWorld51), false, 3, 0, 0), (typeof(storyWorld52), true, 0, 0, 0),
+			(typeof(storyWorld53), true, 0, 0, 0), (typeof(storyWorld54), true, 0, 0, 0), (typeof(storyWorld6), true, 0, 0, 0),
+			(typeof(storyWorld7), true, 0, 0, 0), (typeof(storyWorld72), true, 0, 0, 0), (typeof(storyboss3), false, 0, 0, 0),
+			(typeof(storyboss4), false, 0, 0, 0), (typeof(storyboss51), false, 0, 0, 0), (typeof(storyboss52), false, 0, 0, 0),
+			(typeof(storystage14), false, 0, 0, 0), (typeof(storystage16ED), true, 3, 0, 0), (typeof(storystage20), true, 0, 0, 0),
+			(typeof(storystage21), true, 0, 0, 0), (typeof(storystage3), false, 0, 0, 0), (typeof(storystage7), false, 0, 0, 0),
+		};
+		foreach (var r in rows)
+		{
+			Engine.Reset();
+			PlayerPrefs.SetString("language", "CN");
+			var s = Scene("story", r.type, r.trigger, r.objY, r.objX);
+			RunSeconds(r.wait);
+			Engine.Step();
+			Func<object> line = () => r.type.GetField("i").GetValue(s);
+			Press(10, "Fire1");
+			Engine.Step();
+			Assert.True(1.Equals(line()), r.type.Name);
+			Press(3, "Fire1", "mouse0");
+			Assert.True(2.Equals(line()), r.type.Name);
 		}
 	}
 
