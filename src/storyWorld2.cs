@@ -26,6 +26,7 @@ public class storyWorld2 : MonoBehaviour {
 	
 	private float fireRate = 0.2F;
 	private float nextFire = 0.0F;
+	bool gameStarted;
 	
 	private float audioValue = 1;
 	
@@ -115,9 +116,7 @@ public class storyWorld2 : MonoBehaviour {
 			// Holds while the object is at least 0.5 below the target, so this branch can run from
 			// the first talking frame, before the dialogue finishes.
 			if(obj.transform.position.y - target.position.y <= -0.5){
-				// Called on every frame the condition holds, so several gameStart coroutines can
-				// be running at once.
-				StartCoroutine("gameStart");
+				if(!gameStarted){gameStarted = true;StartCoroutine("gameStart");}
 				
 				if(Time.time > nextFire){
 					nextFire = Time.time + fireRate;

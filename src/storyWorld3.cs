@@ -25,6 +25,7 @@ public class storyWorld3 : MonoBehaviour {
 	
 	private float fireRate = 0.2F;
 	private float nextFire = 0.0F;
+	bool gameStarted;
 	
 	private float audioValue = 1;
 	
@@ -83,10 +84,10 @@ public class storyWorld3 : MonoBehaviour {
 				}
 			}
 			
-			// Same 0.5 threshold as the other scenes; holds on every frame while below, restarting
-			// the coroutine each time.
+			// Same 0.5 threshold as the other scenes; holds on every frame while below, and the
+			// coroutine is started on the first.
 			if(obj.transform.position.y - target.position.y <= -0.5){
-				StartCoroutine("gameStart");
+				if(!gameStarted){gameStarted = true;StartCoroutine("gameStart");}
 				
 				// nextFire limits the volume drop to one 0.2 step per 0.2 seconds.
 				if(Time.time > nextFire){

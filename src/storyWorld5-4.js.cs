@@ -32,6 +32,7 @@ public class storyWorld54 : MonoBehaviour
 	
 	private float fireRate = 0.2f;
    private float nextFire = 0.0f;
+   bool gameStarted;
    private float audioValue = 1;
    
 	
@@ -94,12 +95,11 @@ public class storyWorld54 : MonoBehaviour
 
 
 		
-		// This stays true on every later frame, so gameStart is started repeatedly until the level
-		// loads.
+		// This stays true on every later frame; gameStart is started on the first.
 		if(obj.transform.position.y - target.position.y <= -0.5f)
 		{
 		
-		StartCoroutine(gameStart());
+		if(!gameStarted){gameStarted = true;StartCoroutine(gameStart());}
 
 		
 		// Music volume falls 0.2 per 0.2 seconds, reaching 0 after five steps.

@@ -25,6 +25,7 @@ public class storyWorld5 : MonoBehaviour {
 	
 	private float fireRate = 0.2F;
 	private float nextFire = 0.0F;
+	bool gameStarted;
 	
 	private float audioValue = 1;
 	
@@ -90,7 +91,7 @@ public class storyWorld5 : MonoBehaviour {
 			}
 			
 			if(obj.transform.position.y - target.position.y <= -0.5){
-				StartCoroutine("gameStart");
+				if(!gameStarted){gameStarted = true;StartCoroutine("gameStart");}
 				
 				// Time.time starts above 0, so the first step happens on the first qualifying
 				// frame.

@@ -25,6 +25,7 @@ public class storyWorld52 : MonoBehaviour {
 	
 	private float fireRate = 0.2F;
 	private float nextFire = 0.0F;
+	bool gameStarted;
 	
 	private float audioValue = 1;
 	
@@ -79,10 +80,10 @@ public class storyWorld52 : MonoBehaviour {
 				}
 			}
 			
-			// Once the object is 0.5 or more below the target, the fade, the volume drop and the
-			// coroutine start on every frame.
+			// Once the object is 0.5 or more below the target, the fade and the coroutine start and
+			// the volume drops.
 			if(obj.transform.position.y - target.position.y <= -0.5){
-				StartCoroutine("gameStart");
+				if(!gameStarted){gameStarted = true;StartCoroutine("gameStart");}
 				
 				if(Time.time > nextFire){
 					nextFire = Time.time + fireRate;

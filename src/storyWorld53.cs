@@ -26,6 +26,7 @@ public class storyWorld53 : MonoBehaviour {
 	
 	private float fireRate = 0.2F;
 	private float nextFire = 0.0F;
+	bool gameStarted;
 	
 	private float audioValue = 1;
 	
@@ -111,10 +112,9 @@ public class storyWorld53 : MonoBehaviour {
 				}	
 			}
 			
-			// Each frame below the threshold starts another gameStart; the fade message is sent
-			// once per coroutine.
+			// The first frame below the threshold starts gameStart, which sends the fade message.
 			if(obj.transform.position.y - target.position.y <= -0.5){
-				StartCoroutine("gameStart");
+				if(!gameStarted){gameStarted = true;StartCoroutine("gameStart");}
 				
 				if(Time.time > nextFire){
 					nextFire = Time.time + fireRate;

@@ -32,6 +32,7 @@ public class storyWorld6 : MonoBehaviour
 	
 	private float fireRate = 0.2f;
    private float nextFire = 0.0f;
+   bool gameStarted;
    private float audioValue = 1;
 	
 	// Use this for initialization
@@ -154,12 +155,11 @@ public class storyWorld6 : MonoBehaviour
 		}
 		
 		
-		// Once obj is 0.5 below target, this holds on every frame, and gameStart is started again
-		// each time.
+		// Once obj is 0.5 below target, this holds on every frame; gameStart is started once.
 		if(obj.transform.position.y - target.position.y <= -0.5f)
 		{
 		
-		StartCoroutine(gameStart());
+		if(!gameStarted){gameStarted = true;StartCoroutine(gameStart());}
 
 		
 		// The volume falls 0.2 every 0.2 seconds, from 1 to 0 in five steps.

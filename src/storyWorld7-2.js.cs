@@ -31,6 +31,7 @@ public class storyWorld72 : MonoBehaviour
 	
 	private float fireRate = 0.2f;
    private float nextFire = 0.0f;
+   bool gameStarted;
    private float audioValue = 1;
 	
 	// Use this for initialization
@@ -123,12 +124,11 @@ public class storyWorld72 : MonoBehaviour
 				}
 		}
 		
-		// This holds on every frame once obj is 0.5 below target, so gameStart is started
-		// repeatedly.
+		// This holds on every frame once obj is 0.5 below target; gameStart is started once.
 		if(obj.transform.position.y - target.position.y <= -0.5f)
 		{
 		
-		StartCoroutine(gameStart());
+		if(!gameStarted){gameStarted = true;StartCoroutine(gameStart());}
 
 		
 		// The volume drops 0.2 every 0.2 seconds, from 1 to 0 in five steps.

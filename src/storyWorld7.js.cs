@@ -32,6 +32,7 @@ public class storyWorld7 : MonoBehaviour
 	
 	private float fireRate = 0.2f;
    private float nextFire = 0.0f;
+   bool gameStarted;
    private float audioValue = 1;
 	
 	// Use this for initialization
@@ -122,12 +123,11 @@ public class storyWorld7 : MonoBehaviour
 		
 		}
 		
-		// After obj is 0.5 below target, gameStart is started again on each frame until the scene
-		// changes.
+		// After obj is 0.5 below target, gameStart is started once.
 		if(obj.transform.position.y - target.position.y <= -0.5f)
 		{
 		
-		StartCoroutine(gameStart());
+		if(!gameStarted){gameStarted = true;StartCoroutine(gameStart());}
 
 		
 		// The volume steps down 0.2 every 0.2 seconds, about one second from 1 to 0.

@@ -21,6 +21,7 @@ public class storystage20 : MonoBehaviour
 	
 	private float fireRate = 0.2f;
     private float nextFire = 0.0f; 
+    bool gameStarted;
     private float audioValue = 1;
 
 
@@ -96,7 +97,7 @@ public class storystage20 : MonoBehaviour
 			// about a second.
 			if(obj.transform.position.y - target.position.y <= -0.5f)
 			{
-			StartCoroutine("gameStart");
+			if(!gameStarted){gameStarted = true;StartCoroutine("gameStart");}
 			
 			if(Time.time > nextFire)
 			{

@@ -21,6 +21,7 @@ public class storystage21 : MonoBehaviour
 	
 	private float fireRate = 0.2f;
     private float nextFire = 0.0f; 
+    bool gameStarted;
     private float audioValue = 1;
 
 
@@ -85,7 +86,7 @@ public class storystage21 : MonoBehaviour
 			// the camera music drops by 0.2, from 1 down to 0 within about a second.
 			if(obj.transform.position.y - target.position.y <= -0.5f)
 			{
-			StartCoroutine("gameStart");
+			if(!gameStarted){gameStarted = true;StartCoroutine("gameStart");}
 			
 			if(Time.time > nextFire)
 			{
