@@ -161,7 +161,7 @@ gameStart();
 }
 if(talkMode==true && talkSave==false){
 gameStart();
-Destroy(target);
+Destroy(target.gameObject);
 }
 }
 public virtual void gameStart(){

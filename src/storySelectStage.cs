@@ -121,7 +121,7 @@ public class storySelectStage : MonoBehaviour
 			if(talkSave==false)
 			{
 				StartCoroutine("gameStart");
-				Destroy(target);
+				Destroy(target.gameObject);
 			}
 
 		}

@@ -74,7 +74,7 @@ public class storyboss3 : MonoBehaviour {
 		if(talkMode&&talkSave&&gameConfig.player>=0)
 		{
 			playerControls.cancontrol=false;
-			enemy_boss1.cancontrol = false;
+			enemy_boss3.cancontrol = false;
 			// Reset each talk frame so the next gameStart coroutine restarts the music.
 			j=0;
 			if(gameConfig.plantform=="ipad"){
@@ -445,7 +445,7 @@ public class storyboss3 : MonoBehaviour {
 			this.GetComponent<AudioSource>().Play();
 			this.GetComponent<AudioSource>().volume=1f;
 			this.GetComponent<AudioSource>().pitch=1;
-
+			j++;
 		}
 		playerControls.cancontrol = true;
 		audioValue=1;
@@ -462,6 +462,7 @@ public class storyboss3 : MonoBehaviour {
 			this.GetComponent<AudioSource>().Play();
 			this.GetComponent<AudioSource>().volume=1f;
 			this.GetComponent<AudioSource>().pitch=1.1f;
+			j++;
 		}
 		playerControls.cancontrol = true;
 		audioValue=1;

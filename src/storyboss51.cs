@@ -702,19 +702,18 @@ public class storyboss51 : MonoBehaviour
 				}
 			}
 		}
-		// During play the cameras zoom out to 14 on iPad or 11 elsewhere. The second camera lerps
-		// from this camera's size, not its own.
+		// During play the cameras zoom out to 14 on iPad or 11 elsewhere.
 		if (!talkMode)
 		{
 			if (gameConfig.plantform == "ipad")
 			{
 				GetComponent<Camera>().orthographicSize = Mathf.Lerp(GetComponent<Camera>().orthographicSize, 14, Time.deltaTime * smoothTime);
-				tarCamera1.GetComponent<Camera>().orthographicSize = Mathf.Lerp(GetComponent<Camera>().orthographicSize, 14, Time.deltaTime * smoothTime);
+				tarCamera1.GetComponent<Camera>().orthographicSize = Mathf.Lerp(tarCamera1.GetComponent<Camera>().orthographicSize, 14, Time.deltaTime * smoothTime);
 			}
 			else
 			{
 				GetComponent<Camera>().orthographicSize = Mathf.Lerp(GetComponent<Camera>().orthographicSize, 11, Time.deltaTime * smoothTime);
-				tarCamera1.GetComponent<Camera>().orthographicSize = Mathf.Lerp(GetComponent<Camera>().orthographicSize, 11, Time.deltaTime * smoothTime);
+				tarCamera1.GetComponent<Camera>().orthographicSize = Mathf.Lerp(tarCamera1.GetComponent<Camera>().orthographicSize, 11, Time.deltaTime * smoothTime);
 			}
 		}
 	}

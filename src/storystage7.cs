@@ -35,7 +35,8 @@ public class storystage7 : MonoBehaviour {
 	void LateUpdate(){
 		if (playerconfig.dead == true) {
 			// Dying at the final taunt or the end line leads to the "died with me" line 502, which
-			// only the default language has. Any other death restarts the talk.
+			// only the default language has; a tap from there restarts the talk. Any other death
+			// restarts it at once.
 			if(i==401||i==501)i=502;
 			else i=0;
 			// Turns keyboard and Fire1 advance back on. gameStart1 switches it off so those keys
@@ -161,6 +162,9 @@ public class storystage7 : MonoBehaviour {
 						// gameStart6 has an empty body, so nothing follows the end line from here.
 						gameStart6();
 					}
+					if(i==503){
+						i=0;
+					}
 					break;
 				case "English":
 					if(i==0 && playerDead<3){
@@ -226,6 +230,9 @@ public class storystage7 : MonoBehaviour {
 					if(i==501){
 						text="Narrator: where did the rabbikun?";
 						gameStart6();
+					}
+					if(i==503){
+						i=0;
 					}
 					break;
 				default:

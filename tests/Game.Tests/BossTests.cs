@@ -129,9 +129,18 @@ public class BossTests : GameTest
 		Assert.False(storystage3.talkMode);
 	}
 
+	// In each language a death at the end line restarts the talk after one tap.
 	[Fact]
 	public void Boss2RunsThroughFourFinishLinesAndEndsOnTheNarratorLine()
 	{
+		Boss2("CN", "哟，你好啊，我是这里的守关人", "兔君不小心掉下了悬崖，那..就算过关了吧");
+		Boss2("English", "Oh, Hello, I'm the gatekeeper here", "Narrator: where did the rabbikun?");
+	}
+
+	void Boss2(string language, string first, string narrator)
+	{
+		Engine.Reset();
+		PlayerPrefs.SetString("language", language);
 		storystage7 story = null;
 		Engine.AddScene("stage7", () =>
 		{
@@ -150,7 +159,7 @@ public class BossTests : GameTest
 		});
 		Engine.LoadScene("stage7");
 		Engine.Run(2);
-		Assert.Equal("哟，你好啊，我是这里的守关人", Label());
+		Assert.Equal(first, Label());
 		Tap("Jump", 7);
 		RunSeconds(0.6f);
 		Assert.Equal(4, enemy_boss2.hp);
@@ -162,15 +171,21 @@ public class BossTests : GameTest
 			Until(() => !storystage7.talkMode || story.i == 501);
 		}
 		Engine.Run(2);
-		Assert.Equal("兔君不小心掉下了悬崖，那..就算过关了吧", Label());
+		Assert.Equal(narrator, Label());
 		Assert.True(GameObject.Find("fire").transform.position.x > 100);
 		Assert.NotNull(GameObject.Find("bomb(Clone)"));
+		playerconfig.dead = true;
+		Engine.Run(1);
+		playerconfig.dead = false;
+		Tap("Jump");
+		Assert.Equal(first, Label());
 	}
 
 	[Fact]
 	public void Boss3BombsItselfThreeTimesThenWorld4OpensAndLoads()
 	{
 		gameConfig.worldMostNumber = 3;
+		enemy_boss3.cancontrol = true; // left on by a fight the player walked out of
 		Engine.AddScene("stage10", () =>
 		{
 			Story<storyboss3>();
@@ -186,6 +201,7 @@ public class BossTests : GameTest
 		Engine.LoadScene("stage10");
 		Engine.Run(2);
 		Assert.True(gameConfig.stgOverStart);
+		Assert.False(enemy_boss3.cancontrol);
 		Tap("Fire1", 7);
 		RunSeconds(0.6f);
 		Assert.Equal(3, enemy_boss3.hp);
