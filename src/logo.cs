@@ -8,6 +8,8 @@ public class logo : MonoBehaviour
 {
 	public int N;
 	public int S;
+	// Set on the first Update, which starts the loading coroutines.
+	private bool loadStarted;
 	
 	public virtual void Awake ()
 	{
@@ -52,8 +54,10 @@ public class logo : MonoBehaviour
 			Application.LoadLevel(N);
 			#pragma warning restore 618
 		}
-		// Starts a new loadlogo coroutine every frame. The first one to finish its waits fades the
-		// camera and loads scene N.
+		// Starts the loading coroutines on the first frame only. loadlogo fades the camera and
+		// loads scene N after its waits.
+		if(loadStarted) return;
+		loadStarted = true;
 		StartCoroutine(loadlogo());
 		
 		if(SceneManager.GetActiveScene().name == "logo")

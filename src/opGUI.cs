@@ -91,8 +91,8 @@ public class opGUI : MonoBehaviour
 			yield return new WaitForSeconds(3);
 			Camera.main.SendMessage("fadeOut");
 			yield return new WaitForSeconds(2);
-			// Loads by build index: 3 here, 4 in the other two branches.
-			Application.LoadLevel(3);
+			// Loads build index 4, as the other two branches do.
+			Application.LoadLevel(4);
 		}
 		else if(gameConfig.language == "English")
 		{

@@ -43,11 +43,12 @@ public class stageIntro : MonoBehaviour
 				gameConfig.powerPoint -= 1;
 			}
 		 
-			// Touches count only on the right half of the screen.
+			// Touches count only on the right half of the screen, and not once Fire1 has entered
+			// in this frame.
 			if(Input.touchCount > 0)
 			{
 				Touch _t1 = Input.GetTouch(0);
-				if(canIntro)
+				if(canIntro && playerControls.cancontrol)
 				if(!(_t1.position.x <= Screen.width / 2))
 				{
 					StartCoroutine(intoStage(stageName));

@@ -18,6 +18,8 @@ public class stageOver : MonoBehaviour {
 	
 	public float nextFire;
 	public float fireRate = 0.05f;
+	// Set when moveScene starts, so a held touch or a second Jump does not start it again.
+	private bool sceneMoving;
 	
 	[Header("勾上后不显示clear")]
 	public bool NOClear;
@@ -65,10 +67,10 @@ public class stageOver : MonoBehaviour {
 		}
 
 		// && binds tighter than ||, so either Jump or any touch counts, but only once the
-		// clearList clone exists.
+		// clearList clone exists, and only until moveScene has started.
 		if (Input.GetButtonDown ("Jump") && GameObject.Find ("clearList(Clone)") != null || Input.touchCount > 0 && GameObject.Find ("clearList(Clone)") != null) {
 
-			StartCoroutine(moveScene());
+			if(!sceneMoving) StartCoroutine(moveScene());
 
 
 
@@ -91,19 +93,19 @@ public class stageOver : MonoBehaviour {
 		//游戏模式
 		if (gameConfig.missionNum >= gameConfig.missionGoldNum && gameConfig.missionList == 1 && gameConfig.missionMode) {
 
-			if(gameConfig.stages[stageID - 1] < 9) gameConfig.emerald ++;
+			if(stageID > 0 && gameConfig.stages[stageID - 1] < 9) gameConfig.emerald ++;
 			
 			gameConfig.stageOverStarCoin = 9;
 		}
 
 		if (gameConfig.missionNum >= gameConfig.missionMostNum && gameConfig.missionList == 1 && gameConfig.missionMode) {
 			
-			if(gameConfig.stages[stageID - 1] < 9) gameConfig.stageOverStarCoin = 10;
+			if(stageID > 0 && gameConfig.stages[stageID - 1] < 9) gameConfig.stageOverStarCoin = 10;
 		}
 
 		if (gameConfig.missionNum <= gameConfig.missionGoldNum && gameConfig.missionList == 2 && gameConfig.missionMode) {
 
-			if(gameConfig.stages[stageID - 1] < 9) gameConfig.emerald ++;
+			if(stageID > 0 && gameConfig.stages[stageID - 1] < 9) gameConfig.emerald ++;
 			
 			gameConfig.stageOverStarCoin = 9;
 		}
@@ -154,6 +156,7 @@ public class stageOver : MonoBehaviour {
 
 	public virtual IEnumerator moveScene(){
 		
+		sceneMoving = true;
 		Camera.main.SendMessage("fadeOut");
 		yield return new WaitForSeconds (2);
 		
@@ -163,7 +166,7 @@ public class stageOver : MonoBehaviour {
 		gameConfig.hp = 0;
 
 		// A first clear stores the earned rating (at least 1) and adds to allStar. A replay
-		// overwrites the stored rating whenever stageOverStarCoin is non-zero.
+		// stores stageOverStarCoin only when it beats the stored rating.
 		if(stageID > 0) {
 			if(gameConfig.stages[stageID - 1] == 0){
 				
@@ -185,7 +188,7 @@ public class stageOver : MonoBehaviour {
 			}
 			else {
 				
-				if(gameConfig.stageOverStarCoin != 0) gameConfig.stages[stageID - 1] = gameConfig.stageOverStarCoin;
+				if(gameConfig.stageOverStarCoin > gameConfig.stages[stageID - 1]) gameConfig.stages[stageID - 1] = gameConfig.stageOverStarCoin;
 
                 gameConfig.saveStageDate();
 			}

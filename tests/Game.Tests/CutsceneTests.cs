@@ -62,6 +62,27 @@ public class CutsceneTests : GameTest
 	}
 
 	[Fact]
+	public void OpeningInEachLanguageLoadsBuildIndexFour()
+	{
+		Engine.buildScenes.AddRange(new[] { "logo", "selectlanguage", "op", "story", "over" });
+		Engine.AddScene("op", () =>
+		{
+			MainCamera();
+			var op = Make("op", "Untagged", 0, 0, typeof(Camera), typeof(AudioSource), typeof(opGUI)).GetComponent<opGUI>();
+			op.Obj = Make("house", "Untagged", 0, 5);
+			op.slash = new AudioClip();
+		});
+		foreach (var language in new[] { "ChineseTraditional", "English", "CN" })
+		{
+			PlayerPrefs.SetString("language", language);
+			Engine.missingScene = null;
+			Engine.LoadScene("op");
+			At(Time.time + 34);
+			Assert.Equal("over", Engine.missingScene);
+		}
+	}
+
+	[Fact]
 	public void StartGameWaitsForHThenFadesAndLoadsItsScene()
 	{
 		Engine.buildScenes.AddRange(new[] { "title", "stage1" });

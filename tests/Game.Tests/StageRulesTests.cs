@@ -89,6 +89,18 @@ public class StageRulesTests : ZoneTest
 	}
 
 	[Fact]
+	public void TouchAndFire1InOneFrameSpendOnePower()
+	{
+		gameConfig.powerPoint = 2;
+		World();
+		Walk(4);
+		Input.touches.Add(new Touch { position = new Vector2(700, 200) });
+		Press(1, "Fire1");
+		Input.touches.Clear();
+		Assert.Equal(1, gameConfig.powerPoint);
+	}
+
+	[Fact]
 	public void MissionList1GoldRatesNineAndMostRatesTen()
 	{
 		gameConfig.missionMode = true;
@@ -108,7 +120,29 @@ public class StageRulesTests : ZoneTest
 	}
 
 	[Fact]
-	public void MissionList2ReplayRaisesTheRatingWithoutAnotherEmerald()
+	public void GoalWithoutStageIDEndsTheStageWhenAMissionGoalIsMet()
+	{
+		gameConfig.missionMode = true;
+		gameConfig.missionList = 1;
+		gameConfig.missionGoldNum = 5;
+		gameConfig.missionNum = 7;
+		Engine.buildScenes.Add("world1");
+		Engine.AddScene("world1", () => MainCamera());
+		Engine.AddScene("stage9", () =>
+		{
+			MainCamera();
+			Player(0, 0);
+			var goal = Zone<stageOver>("goal", 0, 0);
+			goal.NOClear = true;
+			goal.claerUI = Engine.Prefab("stageClear");
+		});
+		Engine.LoadScene("stage9");
+		RunSeconds(5.1f);
+		Assert.Equal("world1", SceneManager.GetActiveScene().name);
+	}
+
+	[Fact]
+	public void MissionList2ReplayOnlyRaisesTheRatingWithoutAnotherEmerald()
 	{
 		gameConfig.missionMode = true;
 		gameConfig.missionList = 2;
@@ -126,6 +160,11 @@ public class StageRulesTests : ZoneTest
 		Assert.Equal(1, gameConfig.emerald);
 		Assert.Equal(1, gameConfig.Gemerald);
 		Assert.Equal(1, gameConfig.allStar);
+		// A worse replay keeps the best rating.
+		gameConfig.missionMode = false;
+		Clear(1, "stage1");
+		Assert.Equal(10, gameConfig.stages[0]);
+		Assert.Equal(10, PlayerPrefs.GetInt("stage1"));
 	}
 
 	[Fact]

@@ -62,6 +62,28 @@ public class StartTests : GameTest
 		Assert.False(gameConfig.firstGame);
 	}
 
+	// Counts the fadeOut messages that reach the camera.
+	class FadeCount : MonoBehaviour { public int n; void fadeOut() { n++; } }
+
+	[Fact]
+	public void LogoStartsItsFadeAndLoadsOnceWithAndWithoutSave()
+	{
+		PlayerPrefs.SetString("language", "CN");
+		LogoScene(1, 1);
+		foreach (var save in new[] { false, true })
+		{
+			if (save) PlayerPrefs.SetString("startSences", "stage1");
+			Engine.LoadScene("logo");
+			var fades = Camera.main.gameObject.AddComponent<FadeCount>();
+			RunSeconds(1.2f);
+			int sent = fades.n;
+			Assert.True(sent > 0);
+			RunSeconds(1.7f);
+			Assert.Equal("logo", SceneManager.GetActiveScene().name);
+			Assert.Equal(sent, fades.n);
+		}
+	}
+
 	[Fact]
 	public void KeyHSkipsTheLogo()
 	{
