@@ -48,7 +48,9 @@ public class animation : MonoBehaviour
 
                 GetComponent<Renderer>().material.SetTextureOffset("_MainTex", offset);
                 GetComponent<Renderer>().material.SetTextureScale("_MainTex", new Vector2(sizeX, sizeY));
-				if (once == true && index == 5)
+				// The counter is 1 from the first frame on and wraps to 0 only after the last cell,
+				// so a once-only sheet goes when it has shown every cell.
+				if (once == true && index == 0)
 					Destroy(gameObject);
 		}
 }

@@ -289,9 +289,9 @@ public class bigPlayerControl : MonoBehaviour
                     moveDirection = 0;
 
                 //通常跳跃指令差异判定
-                if (canJump && Input.GetButtonDown("Jump")
+                if (canJump && (Input.GetButtonDown("Jump")
                     && (!Input.GetButton("Fire1") || (Input.GetButton("Fire1") && velocity.x == 0))
-                    || (touchJumpDown && velocity.x == 0))
+                    || (touchJumpDown && velocity.x == 0)))
                 {
                     drag.y = 0;
                     moveLand.chk = false;//通常跳跃
@@ -305,9 +305,9 @@ public class bigPlayerControl : MonoBehaviour
                 }
 
           
-                if (canJump && Input.GetButtonDown("Jump") && Input.GetButton("Fire1")&& velocity.x != 0 
+                if (canJump && (Input.GetButtonDown("Jump") && Input.GetButton("Fire1")&& velocity.x != 0 
                     ||(touchJumpDown && velocity.x != 0)
-                    )
+                    ))
                 {
                     drag.y = 0;
                     velocity.y = runJump;
@@ -387,20 +387,18 @@ public class bigPlayerControl : MonoBehaviour
             }
 
             // 头碰到砖块
-            if (controller.collisionFlags == CollisionFlags.Above)
+            if ((controller.collisionFlags & CollisionFlags.Above) != 0)
             {
                 crashTop = true; // 激浊车身触顶旗标
-                // The bump sound plays once per airtime; landing clears crshTopSoundCheck.
+                // The bump sound and the two-second wait start once per airtime; landing clears
+                // crshTopSoundCheck.
                 if (!crshTopSoundCheck)
                 {
                     GetComponent<AudioSource>().PlayOneShot(soundTop,1);
+                    StartCoroutine(crashTopMode());
                     crshTopSoundCheck = true;
                 }
             }
-            //激浊车头
-
-            if (crashTop)
-                StartCoroutine(crashTopMode());
         }
         else
         {

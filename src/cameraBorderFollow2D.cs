@@ -49,7 +49,7 @@ public class cameraBorderFollow2D : MonoBehaviour {
         }
 
         //判断target是不是退出了右边界的部分,停止移动
-        if (cameraTarget.transform.position.x < this.GetComponent<Camera>().transform.position.x - borderX && playerControl.moveDirection==(int)Direction.Right)
+        if (cameraTarget.transform.position.x < this.GetComponent<Camera>().transform.position.x - borderX)
         {
             moveScreenRight = false;
         }
@@ -66,7 +66,7 @@ public class cameraBorderFollow2D : MonoBehaviour {
             temp.x = s;
             this.GetComponent<Camera>().transform.position = temp;
         }
-        if (cameraTarget.transform.position.x > this.GetComponent<Camera>().transform.position.x + borderX && playerControl.moveDirection == (int)Direction.Left)
+        if (cameraTarget.transform.position.x > this.GetComponent<Camera>().transform.position.x + borderX)
         {
             moveScreenLeft = false;
         }

@@ -29,10 +29,10 @@ public class dropLand : MonoBehaviour {
 	
 	// Update is called once per frame
 	void LateUpdate () {
-		// Gravity is subtracted once per frame and not scaled by deltaTime, so the fall speeds up
-		// faster at higher frame rates.
+		// gravity is the speed gained in a 1/60 s frame; scaled by deltaTime the fall does not
+		// depend on the frame rate.
 		if (check == true)
-			velocity.y -= gravity;
+			velocity.y -= gravity * 60 * Time.deltaTime;
 		this.transform.Translate (velocity * Time.deltaTime);
 		if (playerconfig.dead == true)
 			gohomePoint ();

@@ -67,6 +67,8 @@ public class enemy_boss1 : MonoBehaviour {
                     transform.localScale = new Vector3(-2, transform.localScale.y, transform.localScale.z);
                 }
             }
+            else
+                velocity.x = 0;
         if (hp == 3)
         {
             this.moveSpeed = 8;

@@ -161,8 +161,14 @@ public class enemy_boss2 : MonoBehaviour
         {
                 if (other.tag == "oldsave")
                 {
-                        jumpSpeed = 10;
-                        yield return new WaitForSeconds(1);
+                        // Update's hp branches zero jumpSpeed every frame, so it is set again
+                        // each frame of the second.
+                        float end = Time.time + 1;
+                        while (Time.time < end)
+                        {
+                                jumpSpeed = 10;
+                                yield return null;
+                        }
                         jumpSpeed = 0;
                 }
 

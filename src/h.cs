@@ -129,7 +129,8 @@ public class h : MonoBehaviour
 
         public void OnTriggerExit(Collider other)
         {
-	        moveChk = false;
+	        if(other.tag == "Player")
+	                moveChk = false;
 	}
 
 	public void gohomePoint()

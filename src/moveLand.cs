@@ -152,8 +152,10 @@ public class moveLand : MonoBehaviour
 	
 	public virtual void OnTriggerExit (Collider other)
 	{
-		// Clears on any collider leaving, not only the player.
-		moveChk = false;
+		if(other.tag == "Player")
+		{
+			moveChk = false;
+		}
 	}
 	
 	public virtual void Main ()

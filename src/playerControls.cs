@@ -273,9 +273,9 @@ public class 	playerControls : MonoBehaviour
 			    if (velocity.x < 0) moveDirection = -1;
 
 			    //true跳躍與false跳躍
-			    if((canJump && Input.GetButtonDown("Jump") && (!Input.GetButton("Fire1") || 
+			    if(canJump && ((Input.GetButtonDown("Jump") && (!Input.GetButton("Fire1") || 
 				                                               (Input.GetButton("Fire1") && velocity.x == 0))) ||
-                   (touchJumpDown && velocity.x == 0))
+                   (touchJumpDown && velocity.x == 0)))
 			    {
 				    var effect = Instantiate(jumpEffect, new Vector3(transform.position.x,transform.position.y,-1), 
 				                             Quaternion.Euler(-90,0,0));
@@ -289,8 +289,8 @@ public class 	playerControls : MonoBehaviour
 					anim.SetBool("jump", true);
 			    }
 			    //按住B session
-                if ((canJump && Input.GetButtonDown("Jump") && Input.GetButton("Fire1") && velocity.x != 0)||
-                	(touchJumpDown && velocity.x != 0))
+                if (canJump && ((Input.GetButtonDown("Jump") && Input.GetButton("Fire1") && velocity.x != 0)||
+                	(touchJumpDown && velocity.x != 0)))
 			    {
 				    var effect = Instantiate(jumpEffect, new Vector3(transform.position.x,transform.position.y,-1), 
 				                             Quaternion.Euler(-90,0,0));
@@ -371,7 +371,7 @@ public class 	playerControls : MonoBehaviour
 		    }
 
 		    //撞到沿遭受力量下降
-		    if (controller.collisionFlags == CollisionFlags.Above)
+		    if ((controller.collisionFlags & CollisionFlags.Above) != 0)
 		    {
 			    velocity.y = 0;
 			    velocity.y -= afterHitForceDown;

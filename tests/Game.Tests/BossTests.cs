@@ -168,6 +168,19 @@ public class BossTests : GameTest
 	}
 
 	[Fact]
+	public void Boss2JumpsForASecondAfterTouchingAUsedSavePoint()
+	{
+		Box("ground", "Untagged", 0, -1, 20, 1, false);
+		Box("save", "oldsave", 0, 0.5f, 2, 2, true);
+		var boss = Make("boss2", "boss", 0, 3, typeof(CharacterController), typeof(enemy_boss2));
+		boss.GetComponent<enemy_boss2>().chaseTarget = Make("player", "Player", -5, 0.5f).transform;
+		// It falls into the save point, lands and jumps within the second.
+		float top = 0;
+		for (int n = 0; n < 60; n++) { Engine.Step(); if (n > 35) top = Math.Max(top, boss.transform.position.y); }
+		Assert.True(top > 1.5f);
+	}
+
+	[Fact]
 	public void Boss3BombsItselfThreeTimesThenWorld4OpensAndLoads()
 	{
 		gameConfig.worldMostNumber = 3;

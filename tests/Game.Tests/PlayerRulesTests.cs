@@ -20,16 +20,22 @@ public class PlayerRulesTests : PlayerStage
 	[Fact]
 	public void TouchPadsWalkAndJump()
 	{
-		Stage(typeof(playerControls));
-		float y = player.transform.position.y;
-		Input.touches.Add(new Touch { position = new Vector2(300, 100), phase = TouchPhase.Stationary });
-		Engine.Run(40);
-		Assert.True(player.transform.position.x > 0.9f);
-		Input.touches.Add(new Touch { position = new Vector2(850, 100), phase = TouchPhase.Began });
-		Engine.Step();
-		Input.touches.RemoveAt(1);
-		Engine.Run(10);
-		Assert.True(player.transform.position.y > y + 0.5f);
+		// Rows: controls, whether jumping is allowed (a touch jump obeys canJump as a key jump does).
+		foreach (var (controls, canJump) in new[] { (typeof(playerControls), true), (typeof(playerControls), false), (typeof(bigPlayerControl), true), (typeof(bigPlayerControl), false) })
+		{
+			Stage(controls);
+			playerControls.canJump = bigPlayerControl.canJump = canJump;
+			float y = player.transform.position.y;
+			Input.touches.Clear();
+			Input.touches.Add(new Touch { position = new Vector2(300, 100), phase = TouchPhase.Stationary });
+			Engine.Run(40);
+			Assert.True(player.transform.position.x > 0.9f);
+			Input.touches.Add(new Touch { position = new Vector2(850, 100), phase = TouchPhase.Began });
+			Engine.Step();
+			Input.touches.RemoveAt(1);
+			Engine.Run(10);
+			Assert.Equal(canJump, player.transform.position.y > y + 0.5f);
+		}
 	}
 
 	[Fact]
@@ -165,6 +171,20 @@ public class PlayerRulesTests : PlayerStage
 		Press(90, "right");
 		Assert.True(cam.transform.position.x > 1);
 		Assert.Equal(1, cam.transform.position.y);
+	}
+
+	[Fact]
+	public void BorderCameraTurnsBackWhenThePlayerTurnsWhileItScrolls()
+	{
+		Stage(typeof(playerControls), () =>
+		{
+			var border = cam.AddComponent<cameraBorderFollow2D>();
+			border.cameraTarget = border.player = player;
+		});
+		Press(85, "right");
+		Assert.True(cam.transform.position.x > 0);
+		Press(60, "left");
+		Assert.True(cam.transform.position.x < player.transform.position.x);
 	}
 
 	[Fact]

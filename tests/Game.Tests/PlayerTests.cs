@@ -57,6 +57,9 @@ public class PlayerTests : PlayerStage
 		Assert.Equal(3.5f, player.transform.position.y, 2);
 		RunSeconds(0.5f);
 		Assert.Equal(20, big.gravity);
+		// Once restored, gravity pulls freely: the fall is not held at the 2-unit push down.
+		RunSeconds(0.5f);
+		Assert.True(player.GetComponent<CharacterController>().isGrounded);
 		RunSeconds(2);
 		Assert.True(player.GetComponent<CharacterController>().isGrounded);
 		Assert.Equal(0.5f, player.transform.position.y, 2);

@@ -143,14 +143,19 @@ public class TrapTests : StageTest
 	{
 		var sheet = Make("sheet", "Untagged", 0, 0, typeof(Renderer), typeof(animation)).GetComponent<animation>();
 		sheet.totalCells = 8; sheet.rowCount = 2; sheet.once = true;
+		var small = Make("small", "Untagged", 0, 0, typeof(Renderer), typeof(animation)).GetComponent<animation>();
+		small.once = true;
 		var box = Make("box", "Untagged", 0, 0, typeof(roundBox));
 		var spark = Make("spark", "Untagged", 0, 0, typeof(destroyPsc));
 		RunSeconds(0.25f);
 		Assert.Equal(new Vector2(0.75f, 0.5f), sheet.GetComponent<Renderer>().material.mainTextureOffset);
 		RunSeconds(0.5f);
-		Assert.True(sheet == null);
+		// A once-only sheet goes after its last cell: 4 cells by 0.4 s, 8 cells by 0.85 s.
+		Assert.True(small == null);
+		Assert.False(sheet == null);
 		Assert.Equal(3.75f, box.transform.rotation.eulerAngles.z, 0.1f);
 		RunSeconds(2.2f);
+		Assert.True(sheet == null);
 		Assert.False(spark == null);
 		RunSeconds(0.1f);
 		Assert.True(spark == null);
